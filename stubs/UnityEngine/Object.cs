@@ -24,6 +24,7 @@ namespace UnityEngine
                     continue;
                 }
                 Component copy = (Component)component.MemberwiseClone();
+                copy.name = clone.name;
                 copy.gameObject = clone;
                 clone.components.Add(copy);
             }
