@@ -18,7 +18,10 @@ public class GameTests
         NextLevel.level = 0;
         NextLevel.points = 0;
         NextLevel.repeat = 1;
-        Object.Destroy(GameObject.Find("AudioManager"));
+        foreach (Transform left in Object.FindObjectsOfType<Transform>())
+        {
+            Object.Destroy(left.gameObject);
+        }
         Input.SetAxis("Horizontal", 0f);
         Console.SetOut(output);
         Console.SetError(log);
