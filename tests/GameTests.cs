@@ -213,6 +213,18 @@ public class GameTests
     }
 
     [Fact]
+    public void DyingInTheRepeatedLevel3UnderItsTargetRetries()
+    {
+        NextLevel.points = 60;
+        NextLevel.repeat = 2;
+        Load("Level 3");
+        Touch(Find<DeployBirds>("Camera").bird);
+        RunUntil(() => GameObject.Find("Ballon") != null || Scene() != "Level 3", 20f);
+        Assert.Equal("Level 3", Scene());
+        Assert.Equal(2f, NextLevel.repeat);
+    }
+
+    [Fact]
     public void MusicWithNoClipIsLoggedAndNotPlayed()
     {
         Load("Level 1");

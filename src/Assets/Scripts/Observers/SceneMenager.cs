@@ -74,7 +74,7 @@ public class SceneMenager : MonoBehaviour
             {
                 Retry();
             }
-            if(sm.score >= 50)
+            if(sm.score >= 50f * NextLevel.repeat)
             {
                 Win();
             }
