@@ -99,6 +99,27 @@ public class GameTests
     }
 
     [Fact]
+    public void SpikesComeSinglyUntilTheCountdownSendsAPair()
+    {
+        Load("Level 1");
+        GameObject.Find("Ballon").transform.position = new Vector2(100f, -10f);
+        var seen = new System.Collections.Generic.HashSet<Spike>();
+        var waves = new System.Collections.Generic.List<int>();
+        RunUntil(() =>
+        {
+            int added = Array.FindAll(Object.FindObjectsOfType<Spike>(), seen.Add).Length;
+            if (added > 0)
+            {
+                waves.Add(added);
+            }
+            return added == 2;
+        }, 120f);
+        Assert.InRange(waves.Count, 3, 5);
+        Assert.Equal(2, waves[waves.Count - 1]);
+        Assert.All(waves.GetRange(0, waves.Count - 1), wave => Assert.Equal(1, wave));
+    }
+
+    [Fact]
     public void SteeringStopsAtTheWall()
     {
         Load("Level 1");
@@ -142,6 +163,12 @@ public class GameTests
         Assert.False(Find<Player>("Ballon").Dead);
         Assert.Equal("0 POINTS", Find<ScoreManager>("Canvas").scoreText.text);
         Assert.False(AudioManager.Instance.musicSource.mute);
+        // The kept AudioManager follows the new level's score: the music fades at the target.
+        Run(2f);
+        Points(50);
+        float volume = AudioManager.Instance.musicSource.volume;
+        Run(0.2f);
+        Assert.True(AudioManager.Instance.musicSource.volume < volume);
     }
 
     [Fact]

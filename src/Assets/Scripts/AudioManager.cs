@@ -48,6 +48,10 @@ public class AudioManager : MonoBehaviour
         MusicVolume(modificarVolume);
     }
     void Update(){
+        //a cena mudou e este objeto ficou (Retry): ler a nova cena
+        if(sm == null && qe == null){
+            Start();
+        }
         if(sceneName == "Question" && qe.final){
             if(modificarVolume > 0){
                 modificarVolume -= 0.005f;

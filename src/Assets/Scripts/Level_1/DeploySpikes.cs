@@ -32,7 +32,7 @@ public class DeploySpikes : MonoBehaviour
             var a = Instantiate(spike) ;
             a.transform.position = new Vector2(Random.Range(2 + -screenBounds.x, screenBounds.x - 2), screenBounds.y + 2);
             respawnTimeDouble--;
-            if (respawnTimeDouble >= 0)
+            if (respawnTimeDouble <= 0)
             {
                 spawnDouble = true;
             }
