@@ -22,7 +22,7 @@ public class DeploySpikes : MonoBehaviour
         respawnTime = Random.Range(2 * db.deScale,3 * db.deScale);
         respawnTimeDouble = Random.Range(2,5);
         screenBounds = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height, Camera.main.transform.position.z));
-        StartCoroutine(PointWave());
+        StartCoroutine(SpikeWave());
      }
      void Spawn()
     {
@@ -55,7 +55,7 @@ public class DeploySpikes : MonoBehaviour
             spawnDouble = false;
         }
     }
-    IEnumerator PointWave()
+    IEnumerator SpikeWave()
     {
         while(true)
         {

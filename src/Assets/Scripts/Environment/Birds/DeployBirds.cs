@@ -25,7 +25,7 @@ public class DeployBirds : MonoBehaviour
         sm = GameObject.Find("Canvas").GetComponent<ScoreManager>();
         respawnTime = Random.Range(2f*deScale,4f*deScale);
         screenBounds = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, Camera.main.transform.position.z));
-        StartCoroutine(PointWave());
+        StartCoroutine(BirdWave());
         Scene scene = SceneManager.GetActiveScene();
 		sceneName = scene.name;
     }
@@ -65,7 +65,7 @@ public class DeployBirds : MonoBehaviour
             dir = 0;
         }
     }
-    IEnumerator PointWave() {
+    IEnumerator BirdWave() {
         while (true) {
             yield return new WaitForSeconds(respawnTime);
             Spawn();
