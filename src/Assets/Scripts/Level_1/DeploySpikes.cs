@@ -6,7 +6,7 @@ public class DeploySpikes : MonoBehaviour
 {
     public GameObject spike; 
     private float respawnTime;
-    private float respawnTimeDouble;
+    private float spawnsBeforeDouble;
     bool spawnDouble = false;
 
     private Vector2 screenBounds;
@@ -20,7 +20,7 @@ public class DeploySpikes : MonoBehaviour
         pl = GameObject.Find("Ballon").GetComponent<Player>();
         db = GameObject.Find("Camera").GetComponent<DeployBirds>();
         respawnTime = Random.Range(2 * db.deScale,3 * db.deScale);
-        respawnTimeDouble = Random.Range(2,5);
+        spawnsBeforeDouble = Random.Range(2,5);
         screenBounds = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,Screen.height, Camera.main.transform.position.z));
         StartCoroutine(SpikeWave());
      }
@@ -31,8 +31,8 @@ public class DeploySpikes : MonoBehaviour
             respawnTime = Random.Range(2.5f * db.deScale, 5 * db.deScale);
             var a = Instantiate(spike) ;
             a.transform.position = new Vector2(Random.Range(2 + -screenBounds.x, screenBounds.x - 2), screenBounds.y + 2);
-            respawnTimeDouble--;
-            if (respawnTimeDouble <= 0)
+            spawnsBeforeDouble--;
+            if (spawnsBeforeDouble <= 0)
             {
                 spawnDouble = true;
             }
@@ -42,7 +42,7 @@ public class DeploySpikes : MonoBehaviour
     {
         if(!pl.Dead)
         {
-            respawnTimeDouble = Random.Range(1,4);
+            spawnsBeforeDouble = Random.Range(1,4);
             var a = Instantiate(spike);
             var b = Instantiate(spike);
             a.transform.position = new Vector2(Random.Range(2 + -screenBounds.x, screenBounds.x - 2), screenBounds.y + 2);
