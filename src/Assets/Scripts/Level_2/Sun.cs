@@ -3,7 +3,7 @@ using UnityEngine;
 public class Sun : MonoBehaviour
 {
     int Count = 1;
-    float Count2 = -8;
+    float positionX = -8;
 
     ScoreManager sm;
     void Start()
@@ -15,8 +15,8 @@ public class Sun : MonoBehaviour
     {
         if(sm.score == Count)
         {
-            transform.position = new Vector2(Count2, 10.47f);
-            Count2 += 0.35f;
+            transform.position = new Vector2(positionX, 10.47f);
+            positionX += 0.35f;
             Count++;
         }
     }
