@@ -29,8 +29,7 @@ public class AudioManager : MonoBehaviour
     void Start(){
         sm = GameObject.Find("Canvas").GetComponent<ScoreManager>();
         qe = GameObject.Find("Canvas").GetComponent<Questionary>();
-        Scene scene = SceneManager.GetActiveScene();
-	    sceneName = scene.name;
+        sceneName = SceneManager.GetActiveScene().name;
         switch(sceneName){
             case("Level 1"):
             PlayMusic("Dia");

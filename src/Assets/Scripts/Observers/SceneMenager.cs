@@ -16,8 +16,7 @@ public class SceneMenager : MonoBehaviour
         db = GameObject.Find("Camera").GetComponent<DeployBirds>();
         sm = GameObject.Find("Canvas").GetComponent<ScoreManager>();
         //conferir a cena
-        Scene currentScene = SceneManager.GetActiveScene();
-        sceneName = currentScene.name;
+        sceneName = SceneManager.GetActiveScene().name;
 
         if(NextLevel.points > 0)
         {

@@ -26,8 +26,7 @@ public class DeployBirds : MonoBehaviour
         respawnTime = Random.Range(2f*deScale,4f*deScale);
         screenBounds = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, Screen.height, Camera.main.transform.position.z));
         StartCoroutine(BirdWave());
-        Scene scene = SceneManager.GetActiveScene();
-		sceneName = scene.name;
+        sceneName = SceneManager.GetActiveScene().name;
     }
     void Update()
     {

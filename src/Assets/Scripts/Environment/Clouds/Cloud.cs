@@ -13,8 +13,7 @@ public class Cloud : MonoBehaviour
     private Questionary qe;
     void Start()
     {   
-        Scene scene = SceneManager.GetActiveScene();
-		sceneName = scene.name;
+        sceneName = SceneManager.GetActiveScene().name;
         sprite = GetComponent<SpriteRenderer>();
         db = GameObject.Find("Camera").GetComponent<DeployBirds>();
         qe = GameObject.Find("Canvas").GetComponent<Questionary>();

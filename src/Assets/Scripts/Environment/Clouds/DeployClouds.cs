@@ -16,8 +16,7 @@ public class DeployClouds : MonoBehaviour
     public float Speed = 6f;
     void Start()
     {     
-        Scene scene = SceneManager.GetActiveScene();
-		sceneName = scene.name;
+        sceneName = SceneManager.GetActiveScene().name;
         sm = GameObject.Find("Canvas").GetComponent<ScoreManager>();
         pl = GameObject.Find("Ballon").GetComponent<Player>();
         db = GameObject.Find("Camera").GetComponent<DeployBirds>();
