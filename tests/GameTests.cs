@@ -37,7 +37,7 @@ public class GameTests
 
     static void RunUntil(Func<bool> done, float seconds)
     {
-        for (int frame = (int)Math.Round(seconds * 60); frame > 0 && !done(); frame--)
+        for (int frame = (int)Math.Round(seconds / Time.deltaTime); frame > 0 && !done(); frame--)
         {
             Engine.Frame();
         }
